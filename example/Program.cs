@@ -22,6 +22,7 @@ public class Host
 
     public readonly GameObject ball = new GameObject("Ball");
     public readonly ButtonController buttonController;
+    private readonly Rigidbody rb;
     private readonly GameObject[] objects;
     private readonly Text resultText = new GameObject("ResultText").AddComponent<Text>();
     private readonly Text timeSignText = new GameObject("TimeSignText").AddComponent<Text>();
@@ -33,7 +34,7 @@ public class Host
     public Host()
     {
         ball.transform.position = new Vector3(3.48f, 0.5f, -1.54f);
-        ball.AddComponent<Rigidbody>();
+        rb = ball.AddComponent<Rigidbody>();
         BallController ballController = ball.AddComponent<BallController>();
         ballController.resultText = resultText;
         ballController.playAgainButton = playAgainButton;
@@ -95,7 +96,6 @@ public class Host
     {
         Time.deltaTime = Time.fixedDeltaTime;
         ball.SendMessage("FixedUpdate");
-        Rigidbody rb = ball.GetComponent<Rigidbody>();
         ball.transform.position = ball.transform.position + rb.velocity * Time.fixedDeltaTime;
         foreach (GameObject gameObject in objects)
             gameObject.SendMessage("Update");
